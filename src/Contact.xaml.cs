@@ -1,0 +1,16 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using Microsoft.Phone.Controls;
+
+namespace BuscaMinas{
+    /// <summary>
+    /// Página acerca de ...
+    /// </summary>
+    public partial class Contact : PhoneApplicationPage{
+        public Contact(){
+            InitializeComponent();
+        }
+    }
+}
