@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Navigation;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;
-using Microsoft.Phone.Info;
 using System.IO.IsolatedStorage;
 using System.Xml.Serialization;
 
