@@ -257,7 +257,11 @@ namespace BuscaMinas
                     if (tablero[f][c] == TAM)
                         gameOver();
                     else
+                    {
                         clickCasilla(sender, f, c);
+                        if (casillasVistas == TAM * TAM - TAM - 1)
+                            victoria();
+                    }
                 }
                 else
                 {
@@ -309,11 +313,7 @@ namespace BuscaMinas
                 Rectangle r = (Rectangle)sender;
                 r.Fill = getImage(tablero[f][c]);
                 casillasVistas++;
-                if (casillasVistas == TAM * TAM - TAM - 1)
-                {
-                    victoria();
-                }
-                else if (tablero[f][c] == 0)
+                if (tablero[f][c] == 0)
                 {
                     for (int l = max(0, f - 1); l < min(TAM, f + 2); l++)
                     {

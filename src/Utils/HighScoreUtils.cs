@@ -142,7 +142,7 @@ namespace BuscaMinas{
                         if (second.Time <= score){
                             if (third != null){
                                 if (third.Time <= score){
-                                    return true;
+                                    return false;
                                 }
                             }
                         }
