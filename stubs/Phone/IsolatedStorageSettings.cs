@@ -41,9 +41,10 @@ namespace System.IO.IsolatedStorage
             var saved = new Dictionary<string, string[]>();
             foreach (var pair in values)
                 saved[pair.Key] = new[] { pair.Value.GetType().AssemblyQualifiedName, JsonSerializer.Serialize(pair.Value, pair.Value.GetType()) };
+            byte[] json = JsonSerializer.SerializeToUtf8Bytes(saved);
             using (IsolatedStorageFile store = IsolatedStorageFile.GetUserStoreForApplication())
             using (Stream file = store.CreateFile(FileName))
-                JsonSerializer.Serialize(file, saved);
+                file.Write(json, 0, json.Length);
         }
 
         private static IsolatedStorageSettings Load()
