@@ -90,6 +90,22 @@ namespace BuscaMinas.Tests
                 Assert.Equal(Around(f, c).Count(p => board[p.f][p.c] == Mine), board[f][c]);
         }
 
+        private static void FillTheTop3()
+        {
+            HighScoreUtils.reset();
+            for (int i = 0; i < 3; i++)
+                HighScoreUtils.saveScore("Ana", 0);
+        }
+
+        /// <summary>The menu is shown again and the game's timer no longer counts.</summary>
+        private void AssertStoppedAndBack(Game game)
+        {
+            Assert.IsType<MainPage>(app.RootFrame.Content);
+            string time = game.timer.Text;
+            Thread.Sleep(1200);
+            Assert.Equal(time, game.timer.Text);
+        }
+
         [Fact]
         public void ANewBoardIsHiddenInDiscoverModeWithTenMinesAndTheTimerCounts()
         {
@@ -171,10 +187,7 @@ namespace BuscaMinas.Tests
             mine = All().First(p => board[p.f][p.c] == Mine);
             Cell(game, mine.f, mine.c).RaiseDoubleTap();
             Assert.All(All(), p => Assert.Equal(board[p.f][p.c] + ".png", Player.Image(Cell(game, p.f, p.c))));
-            Assert.IsType<MainPage>(app.RootFrame.Content);
-            string time = game.timer.Text;
-            Thread.Sleep(1200);
-            Assert.Equal(time, game.timer.Text);
+            AssertStoppedAndBack(game);
         }
 
         [Fact]
@@ -201,26 +214,19 @@ namespace BuscaMinas.Tests
         [Fact]
         public void AWinOutOfTheTop3AsksAtOnceAndCancelGoesBack()
         {
-            HighScoreUtils.reset();
-            for (int i = 0; i < 3; i++)
-                HighScoreUtils.saveScore("Ana", 0);
+            FillTheTop3();
             Game game = Play();
             RevealAllBut(game, new HashSet<(int f, int c)>());
 
             Assert.Equal(Visibility.Collapsed, game.HighScore.Visibility);
             Assert.Contains("Ganaste. ¿Quieres jugar otra vez?", MessageBox.Shown.Single());
-            Assert.IsType<MainPage>(app.RootFrame.Content);
-            string time = game.timer.Text;
-            Thread.Sleep(1200);
-            Assert.Equal(time, game.timer.Text);
+            AssertStoppedAndBack(game);
         }
 
         [Fact]
         public void AWinByTheSpreadAnsweredOkLeavesTheNewBoardHidden()
         {
-            HighScoreUtils.reset();
-            for (int i = 0; i < 3; i++)
-                HighScoreUtils.saveScore("Ana", 0);
+            FillTheTop3();
             Game game = Play();
             (int f, int c) zero;
             while ((zero = TwoZerosTogether(Board(game))).f < 0)
