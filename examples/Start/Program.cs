@@ -4,5 +4,6 @@ using BuscaMinas;
 using Microsoft.Phone.Controls;
 
 App app = new App();
+// La navegación termina con Navigated; App ya ha puesto entonces RootVisual.
+app.RootFrame.Navigated += (sender, e) => Console.WriteLine("RootVisual muestra " + ((PhoneApplicationFrame)app.RootVisual).Content.GetType().Name);
 app.RootFrame.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
-Console.WriteLine("RootVisual muestra " + ((PhoneApplicationFrame)app.RootVisual).Content.GetType().Name);
