@@ -276,7 +276,7 @@ namespace BuscaMinas
         private void gameOver()
         {
             dt.Stop();
-            discoveAll();
+            discoverAll();
             MessageBoxResult m = MessageBox.Show("Perdiste. ¿Volver a jugar? ",
                                                    "Explosionaste una mina",
                                                    MessageBoxButton.OKCancel);
@@ -291,7 +291,7 @@ namespace BuscaMinas
             }
         }
 
-        private void discoveAll()
+        private void discoverAll()
         {
             for (int i = 0; i < TAM; i++)
             {
@@ -328,7 +328,7 @@ namespace BuscaMinas
         private void victoria()
         {
             dt.Stop();
-            discoveAll();
+            discoverAll();
             if (HighScoreUtils.isHighest(time))
                 HighScore.Visibility = Visibility.Visible;
             else
